@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ArmourList : MonoBehaviour {
+
+    public ArmourStats[] armours;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PotionList : MonoBehaviour {
+
+    public PotionObject[] potions;
+    public BlessingObject[] blessings;
+}

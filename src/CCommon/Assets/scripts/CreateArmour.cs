@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEditor;
+
+
+public class CreateArmour : MonoBehaviour {
+
+    [MenuItem("Assets/Create/New Armour")]
+    public static void MakeArmour()
+    {
+        ArmourStats asset = ScriptableObject.CreateInstance<ArmourStats>();
+        AssetDatabase.CreateAsset(asset, "Assets/NewArmour.asset");
+        AssetDatabase.SaveAssets();
+        EditorUtility.FocusProjectWindow();
+        Selection.activeObject = asset;
+    }
+
+}

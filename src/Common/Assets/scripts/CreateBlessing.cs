@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEditor;
+
+public class CreateBlessing{
+
+    [MenuItem("Assets/Create/New Blessing")]
+    public static void MakeBlessing()
+    {
+        BlessingObject asset = ScriptableObject.CreateInstance<BlessingObject>();
+        AssetDatabase.CreateAsset(asset, "Assets/NewBlessing.asset");
+        AssetDatabase.SaveAssets();
+        EditorUtility.FocusProjectWindow();
+        Selection.activeObject = asset;
+    }
+	
+}

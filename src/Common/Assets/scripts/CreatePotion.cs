@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEditor;
+
+public class CreatePotion {
+
+    [MenuItem("Assets/Create/New Potion")]
+    public static void MakePotion()
+    {
+        PotionObject asset = ScriptableObject.CreateInstance<PotionObject>();
+        AssetDatabase.CreateAsset(asset, "Assets/NewPotion.asset");
+        AssetDatabase.SaveAssets();
+        EditorUtility.FocusProjectWindow();
+        Selection.activeObject = asset;
+    }
+}
