@@ -68,6 +68,17 @@ namespace UnityEngine
             build();
             foreach (GameObject o in objects.ToArray()) Awake(o);
             foreach (MonoBehaviour mb in Scripts()) Call(mb, "OnLevelWasLoaded", 0);
+            StartAll();
+        }
+
+        // Every script not yet started starts, before any Update runs.
+        private static void StartAll()
+        {
+            foreach (MonoBehaviour mb in Scripts().Where(s => !s.started).ToArray())
+            {
+                mb.started = true;
+                Call(mb, "Start", null);
+            }
         }
 
         public static void Press(KeyCode key)
@@ -96,11 +107,7 @@ namespace UnityEngine
         public static void Frame()
         {
             time += Time.deltaTime;
-            foreach (MonoBehaviour mb in Scripts().Where(s => !s.started).ToArray())
-            {
-                mb.started = true;
-                Call(mb, "Start", null);
-            }
+            StartAll();
             foreach (Rigidbody2D body in objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Rigidbody2D>()).Where(r => r != null).ToArray())
             {
                 body.transform.position += (Vector3)body.velocity * Time.deltaTime;
@@ -227,7 +234,7 @@ namespace UnityEngine
             return true;
         }
 
-        internal static void LogException(Exception e)
+        public static void LogException(Exception e)
         {
             Errors++;
             Console.WriteLine(e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n')[0].Trim());

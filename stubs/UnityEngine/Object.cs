@@ -1,6 +1,7 @@
 // Stand-in for Unity: objects, components and scripts, as the game's scripts use them. Not Unity itself.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -86,6 +87,11 @@ namespace UnityEngine
             return null;
         }
 
+        public T[] GetComponents<T>() where T : class
+        {
+            return components.OfType<T>().ToArray();
+        }
+
         public void SetActive(bool value)
         {
             active = value;
@@ -141,7 +147,7 @@ namespace UnityEngine
                 copy.components.Add(cc);
             }
             copy.transform.children = new List<Transform>();
-            copy.transform.parent = parent;
+            copy.transform.parentTransform = parent;
             if (parent != null) parent.children.Add(copy.transform);
             foreach (Transform child in transform.children)
             {
@@ -233,12 +239,14 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        internal Transform parent;
+        internal Transform parentTransform;
         internal List<Transform> children = new List<Transform>();
         private Quaternion rot = Quaternion.identity;
 
         public Vector3 position;
         public Vector3 localScale = new Vector3(1, 1, 1);
+
+        public Transform parent { get { return parentTransform; } }
 
         public Vector3 localPosition { get { return position; } set { position = value; } }
         public Quaternion rotation { get { return rot; } set { rot = value.normalized; } }
@@ -247,7 +255,7 @@ namespace UnityEngine
         // The host's way of building a tree of objects.
         public void SetParent(Transform newParent)
         {
-            parent = newParent;
+            parentTransform = newParent;
             newParent.children.Add(this);
         }
 
