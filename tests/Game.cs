@@ -1,4 +1,6 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 // Plays the game as the example host does: its scene builders, its commands, the scripts and the stand-in.
 static class Game
@@ -8,6 +10,8 @@ static class Game
         Scenes.Register();
     }
 
+    public static string Scene { get { return SceneManager.GetActiveScene().name; } }
+
     public static void Load(string scene)
     {
         Engine.Load(scene);
@@ -16,5 +20,25 @@ static class Game
     public static void Play(params string[] commands)
     {
         foreach (string command in commands) Program.Run(command);
+    }
+
+    public static GameObject Find(string path)
+    {
+        return Program.Find(path);
+    }
+
+    public static T Get<T>(string path) where T : class
+    {
+        return Find(path).GetComponent<T>();
+    }
+
+    public static string Text(string path)
+    {
+        return Get<Text>(path).text;
+    }
+
+    public static object Animated(string path, string value)
+    {
+        return Get<Animator>(path).values[value];
     }
 }

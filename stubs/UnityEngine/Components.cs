@@ -63,7 +63,9 @@ namespace UnityEngine.UI
 {
     public class Text : Behaviour
     {
-        public string text = "";
+        private string value = "";
+
+        public string text { get { return value; } set { this.value = value ?? ""; } }
         public Color color = Color.black;
     }
 

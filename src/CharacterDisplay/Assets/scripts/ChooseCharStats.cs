@@ -140,6 +140,7 @@ public class ChooseCharStats : MonoBehaviour {
     public void change_name(string newName)
     {
         playerName = newName;
+        stats.setName(playerName);
     }
     //when increment stat button is pressed...
     public void inc_vit()
