@@ -105,7 +105,7 @@ public static class Program
         if (o.GetComponent<SpriteRenderer>() is SpriteRenderer r) Console.WriteLine("  sprite " + r.sprite + ", colour " + r.color + (r.enabled ? "" : ", hidden"));
         if (o.GetComponent<Image>() is Image i) Console.WriteLine("  image " + i.sprite + ", colour " + i.color + ", fill " + i.fillAmount + (i.enabled ? "" : ", hidden"));
         if (o.GetComponent<Text>() is Text t) Console.WriteLine("  text " + t.text.Replace("\n", "\\n") + ", colour " + t.color);
-        if (o.GetComponent<Button>() is Button b) Console.WriteLine("  button normal " + b.colors.normalColor + ", pressed " + b.colors.pressedColor);
+        if (o.GetComponent<Button>() is Button b) Console.WriteLine("  button normal " + b.colors.normalColor + ", highlighted " + b.colors.highlightedColor + ", pressed " + b.colors.pressedColor);
         if (o.GetComponent<CanvasGroup>() is CanvasGroup g) Console.WriteLine("  alpha " + g.alpha + ", interactable " + g.interactable + ", blocksRaycasts " + g.blocksRaycasts);
         if (o.GetComponent<Animator>() is Animator a) Console.WriteLine("  animator " + string.Join(", ", a.values.Select(v => v.Key + " " + v.Value)));
         if (o.GetComponent<Rigidbody2D>() is Rigidbody2D body) Console.WriteLine("  velocity " + body.velocity);

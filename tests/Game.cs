@@ -37,6 +37,15 @@ static class Game
         return Get<Text>(path).text;
     }
 
+    // Sets the player's coins through the scene's Money, and gives it.
+    public static Money Coins(int coins)
+    {
+        Money money = Get<Money>("Text_ Coin Counter");
+        money.decreaseCoins(money.getMoney());
+        money.increaseCoins(coins);
+        return money;
+    }
+
     public static object Animated(string path, string value)
     {
         return Get<Animator>(path).values[value];
