@@ -22,6 +22,15 @@ static class Game
         foreach (string command in commands) Program.Run(command);
     }
 
+    // Creates a character as a player does: vitality 5 (60 health), defense 1, the other points on luck.
+    public static void Create(string name)
+    {
+        Load("CharacterCreator");
+        for (int i = 0; i < 4; i++) Play("click Stats dec_def");
+        for (int i = 0; i < 14; i++) Play("click Stats inc_luc");
+        Play("click Stats change_name " + name, "click Done OnClickDone");
+    }
+
     public static GameObject Find(string path)
     {
         return Program.Find(path);

@@ -80,6 +80,7 @@ public DecisionTree root;
 		BlockCheck();
 		AttackCheck();
 		KickCheck();
+		HpCheck();
 		PushCheck ();
 		getPushed();
 		throwCoolDown -= Time.deltaTime;

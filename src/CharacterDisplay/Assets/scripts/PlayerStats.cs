@@ -26,7 +26,7 @@ public class PlayerStats : MonoBehaviour
     public static bool defenseBlessing;
     public static bool luckBlessing;
 
-    private bool created;
+    private static bool created;
 
     //default weapon and sheild for when the game starts
     public WeaponStats defaultWeapon;
