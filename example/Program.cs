@@ -40,7 +40,7 @@ public static class Program
                 default: throw new ArgumentException("no such command: " + words[0]);
             }
         }
-        catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException || e is MissingMethodException)
+        catch (Exception e)
         {
             Console.WriteLine("can't follow '" + line + "': " + e.Message);
         }
