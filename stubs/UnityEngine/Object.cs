@@ -163,7 +163,7 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return owner; } }
         public Transform transform { get { return owner.transform; } }
-        public string tag { get { return owner.tag; } set { owner.tag = value; } }
+        public string tag { get { return owner.tag; } }
         public override string name { get { return owner.name; } set { owner.name = value; } }
 
         public T GetComponent<T>() where T : class
