@@ -116,7 +116,7 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in Scripts().Where(s => s.started).ToArray()) Call(mb, "Update", null);
             foreach (Routine r in routines.ToArray())
             {
-                if (!routines.Contains(r) || r.at > time + 1e-6) continue;
+                if (r.at > time + 1e-6) continue;
                 if (!r.owner.gameObject || !objects.Contains(r.owner.gameObject)) { routines.Remove(r); continue; }
                 routines.Remove(r);
                 if (r.steps != null) Resume(r);

@@ -25,9 +25,8 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            GameObject source = original as GameObject ?? ((Component)original).gameObject;
             var map = new Dictionary<Object, Object>();
-            GameObject copy = source.CopyTree(null, map);
+            GameObject copy = ((GameObject)original).CopyTree(null, map);
             foreach (Object o in map.Values)
             {
                 if (o is Component c) c.Remap(map);
@@ -35,7 +34,7 @@ namespace UnityEngine
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             Engine.Awake(copy);
-            return original is GameObject ? copy : map[original];
+            return copy;
         }
 
         public override string ToString()
