@@ -128,6 +128,10 @@ public class ArenaTests
         Assert.Equal(55, PlayerStats.curHealth);
         Game.Play("wait 50", "enter Player Enemy/weapon/kick", "exit Player Enemy/weapon/kick");
         Assert.Equal(53, PlayerStats.curHealth);
+        Game.Get<PlayerStats>("Player").setDefense(10);
+        Game.Play("wait 50", "enter Player Enemy/weapon", "exit Player Enemy/weapon");
+        Assert.Equal(52.5f, PlayerStats.curHealth);
+        Game.Get<PlayerStats>("Player").setDefense(1);
         Transform bar = Game.Find("healthbarFullp").transform;
         Game.Play("hit Player Enemy");
         Assert.True(bar.localScale.x < 1);

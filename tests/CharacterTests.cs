@@ -56,7 +56,9 @@ public class CharacterTests
         Assert.Equal("face1", Game.Get<SpriteRenderer>("CharacterDisplay/face").sprite.name);
         Game.Play("click Looks nextHead", "click Looks nextHead");
         Assert.Equal("head0", Game.Get<SpriteRenderer>("CharacterDisplay/head").sprite.name);
-        Game.Play("click Looks nextLegs", "click Looks setRed 0.25", "click Looks setGreen 0.5", "click Looks setBlue 0.75");
+        Game.Play("click Looks nextLegs", "click Looks setRed 0.25");
+        Assert.Equal(new Color(0.25f, 1, 1), Game.Get<SpriteRenderer>("CharacterDisplay/body").color);
+        Game.Play("click Looks setGreen 0.5", "click Looks setBlue 0.75");
         Color tint = new Color(0.25f, 0.5f, 0.75f);
         foreach (string part in new[] { "head", "body", "arm", "forearm", "legR", "legL" })
         {

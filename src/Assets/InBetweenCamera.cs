@@ -12,7 +12,7 @@ public class InBetweenCamera : MonoBehaviour {
 	void Update () {
 		cam.orthographicSize = Screen.height / 80f;
 		if (follow) {
-			transform.position = Vector3.Lerp (transform.position, follow.position, 0.1f) + new Vector3(0, 0.3f, -10);
+			transform.position = Vector3.Lerp (transform.position, follow.position + new Vector3(0, 0.3f, -10), 0.1f);
 		}
 	}
 }

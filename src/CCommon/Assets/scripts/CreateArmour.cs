@@ -1,4 +1,5 @@
 using UnityEngine;
+#if UNITY_EDITOR
 using UnityEditor;
 
 
@@ -15,3 +16,4 @@ public class CreateArmour : MonoBehaviour {
     }
 
 }
+#endif

@@ -28,9 +28,9 @@ public class ChooseCharLook : MonoBehaviour
         curHead = 0;
         curLegs = 0;
         //set color to image color
-        red = 128;
-        green = 128;
-        blue = 128;
+        red = 1.0f;
+        green = 1.0f;
+        blue = 1.0f;
         updateLooks();
 
     }

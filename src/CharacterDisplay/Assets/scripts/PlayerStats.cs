@@ -78,7 +78,7 @@ public class PlayerStats : MonoBehaviour
     //applying damage to a player
     public void Damage(int amount)
     {
-        curHealth -= amount / defense;
+        curHealth -= (float)amount / defense;
         //if health is 0 then go back to town, but display
         if (curHealth <= 0)
         { 

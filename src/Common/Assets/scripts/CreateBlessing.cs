@@ -1,4 +1,5 @@
 using UnityEngine;
+#if UNITY_EDITOR
 using UnityEditor;
 
 public class CreateBlessing{
@@ -14,3 +15,4 @@ public class CreateBlessing{
     }
 	
 }
+#endif

@@ -1,4 +1,5 @@
 using UnityEngine;
+#if UNITY_EDITOR
 using UnityEditor;
 
 public class CreatePotion {
@@ -13,3 +14,4 @@ public class CreatePotion {
         Selection.activeObject = asset;
     }
 }
+#endif
