@@ -43,7 +43,7 @@ public DecisionTree root;
 
 	private float randomActionCoolDown;
 	private float randomAction;
-	private float randomAcioionSpeed;
+	private float randomActionSpeed;
 
 
 
@@ -58,8 +58,8 @@ public DecisionTree root;
 		randomSpeed = Random.Range(0f, 1f);
 		attackSpeed = randomSpeed;
 
-		randomAcioionSpeed = Random.Range (0f, 2f);
-		randomAction = randomAcioionSpeed;
+		randomActionSpeed = Random.Range (0f, 2f);
+		randomAction = randomActionSpeed;
 
 		enemyHealth = Random.Range(50,500);
 		original = enemyHealth;
@@ -547,8 +547,8 @@ public DecisionTree root;
 		DecisionTree kk_block_action = new DecisionTree();
 		kk_block_action.setAction(a_randomAction);
 
-		DecisionTree disarm_shield_action = new DecisionTree();
-		disarm_shield_action.setAction(a_randomBlock);
+		DecisionTree randomBlock_action = new DecisionTree();
+		randomBlock_action.setAction(a_randomBlock);
 
 		DecisionTree aa_block_action = new DecisionTree();
 		aa_block_action.setAction(a_randomAction);
@@ -559,11 +559,11 @@ public DecisionTree root;
 		DecisionTree push = new DecisionTree();
 		push.setAction(a_push);
 
-		DecisionTree attack_action = new DecisionTree();
-		attack_action.setAction(a_kick);
+		DecisionTree kick_action = new DecisionTree();
+		kick_action.setAction(a_kick);
 
-		DecisionTree disarm_shield_action2 = new DecisionTree();
-		disarm_shield_action2.setAction(a_disarmSheild);
+		DecisionTree disarm_shield_action = new DecisionTree();
+		disarm_shield_action.setAction(a_disarmSheild);
 
 		DecisionTree jumpBack_action = new DecisionTree();
 		jumpBack_action.setAction(a_jumpBack);
@@ -574,8 +574,8 @@ public DecisionTree root;
 		DecisionTree moveToPlayer_action = new DecisionTree();
 		moveToPlayer_action.setAction(a_moveToPlayer);
 
-		DecisionTree attack_action2 = new DecisionTree();
-		attack_action2.setAction(a_attack);
+		DecisionTree attack_action = new DecisionTree();
+		attack_action.setAction(a_attack);
 
 		DecisionTree moveFromPlayer_action = new DecisionTree();
 		moveFromPlayer_action.setAction(a_moveFromPlayer);
@@ -594,22 +594,22 @@ public DecisionTree root;
 
         DecisionTree kk_block_tree = new DecisionTree();
         kk_block_tree.setDecision(d_isPlayerBlocking);
-        kk_block_tree.setLeft(disarm_shield_action2);
+        kk_block_tree.setLeft(disarm_shield_action);
 		kk_block_tree.setRight(aa_block_action);
 
 		DecisionTree aa_block_tree = new DecisionTree();
 		aa_block_tree.setDecision(d_isPlayerBlocking);
-		aa_block_tree.setLeft(disarm_shield_action2);
+		aa_block_tree.setLeft(disarm_shield_action);
 		aa_block_tree.setRight(push);
 
 		DecisionTree k_pab_TREE = new DecisionTree();
 		k_pab_TREE.setDecision(d_isPlayerHpLow);
-		k_pab_TREE.setLeft(attack_action2);
+		k_pab_TREE.setLeft(attack_action);
 		k_pab_TREE.setRight(aa_block_tree);
 
 		DecisionTree pk_pab_TREE = new DecisionTree();
 		pk_pab_TREE.setDecision(d_isPlayerHpLow);
-		pk_pab_TREE.setLeft(attack_action2);
+		pk_pab_TREE.setLeft(attack_action);
 		pk_pab_TREE.setRight(kk_block_tree);
 
 		DecisionTree Chpl_TREE = new DecisionTree();
@@ -619,17 +619,17 @@ public DecisionTree root;
 
 		DecisionTree pk_TREE = new DecisionTree();
 		pk_TREE.setDecision(d_isPlayerAttacking);
-		pk_TREE.setLeft(disarm_shield_action);
+		pk_TREE.setLeft(randomBlock_action);
 		pk_TREE.setRight(Chpl_TREE);
 
 		DecisionTree pa_TREE = new DecisionTree();
 		pa_TREE.setDecision(d_isPlayerHpLow);
-		pa_TREE.setLeft(attack_action2);
+		pa_TREE.setLeft(attack_action);
 		pa_TREE.setRight(push);
 
 		DecisionTree pa_TREE2 = new DecisionTree();
 		pa_TREE2.setDecision(d_isPlayerAttacking);
-		pa_TREE2.setLeft(disarm_shield_action);
+		pa_TREE2.setLeft(randomBlock_action);
 		pa_TREE2.setRight(super_a_a_action);
 
 		DecisionTree ppl75_TREE = new DecisionTree();
@@ -642,10 +642,10 @@ public DecisionTree root;
 		ppl75_TREE2.setLeft(pa_TREE2);
 		ppl75_TREE2.setRight(aa_block_action);
 
-		DecisionTree isResistant_TREE = new DecisionTree();
-		isResistant_TREE.setDecision(d_isPlayerAggresive);
-		isResistant_TREE.setLeft(ppl75_TREE);
-		isResistant_TREE.setRight(ppl75_TREE2);
+		DecisionTree aggressive_TREE = new DecisionTree();
+		aggressive_TREE.setDecision(d_isPlayerAggresive);
+		aggressive_TREE.setLeft(ppl75_TREE);
+		aggressive_TREE.setRight(ppl75_TREE2);
 
 		DecisionTree far_TREE = new DecisionTree();
 		far_TREE.setDecision(d_isPlayerTooFar);
@@ -658,7 +658,7 @@ public DecisionTree root;
 		close_TREE.setRight(moveFromPlayer_action);
 
 		root.setDecision(d_inAttackRange);
-		root.setLeft(isResistant_TREE);
+		root.setLeft(aggressive_TREE);
 		root.setRight(close_TREE);
 
 	}
