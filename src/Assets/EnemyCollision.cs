@@ -8,8 +8,8 @@ public class EnemyCollision : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		isHit = false;
-		enemyStats = GameObject.Find("Enemy").GetComponent <EnemyAI> () as EnemyAI;
-		playerStats = GameObject.Find("Player").GetComponent <PlayerStats> () as PlayerStats;
+		enemyStats = GameObject.Find("Enemy").GetComponent <EnemyAI> ();
+		playerStats = GameObject.Find("Player").GetComponent <PlayerStats> ();
 	}
 
 	void OnTriggerEnter2D(Collider2D col) {

@@ -6,7 +6,7 @@ public class MainMenu : MonoBehaviour {
 	PlayerStats stats;
 	// Use this for initialization
 	void Start () {
-		stats = GameObject.Find("CharacterDisplay").GetComponent <PlayerStats> () as PlayerStats;
+		stats = GameObject.Find("CharacterDisplay").GetComponent <PlayerStats> ();
 	}
 	
 	// Update is called once per frame

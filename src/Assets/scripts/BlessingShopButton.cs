@@ -53,10 +53,9 @@ public class BlessingShopButton : MonoBehaviour
 
     private void setButton()
     {
-        string temp = blessings[blessingNumber].cost.ToString();
         blessingName.text = blessings[blessingNumber].blessingName;
         description.text = blessings[blessingNumber].blessingDescription;
-        cost.text = temp;
+        cost.text = blessings[blessingNumber].cost.ToString();
         imageDisplay.sprite = blessings[blessingNumber].image;
 
         if (blessingName.text == "Offense Blessing" && stats.getOffenseBlessing())

@@ -51,10 +51,9 @@ public class ChurchShopButton : MonoBehaviour
 
     private void setButton()
     {
-        string temp = potions[potionNumber].cost.ToString();
         potionName.text = potions[potionNumber].potionName;
         description.text = potions[potionNumber].potionDescription;
-        cost.text = temp;
+        cost.text = potions[potionNumber].cost.ToString();
         imageDisplay.sprite = potions[potionNumber].image;
 
         if(potionName.text == "Health Potion")

@@ -102,7 +102,6 @@ public class WeaponShopButton : MonoBehaviour {
 
     private void setButton()
     {
-        string temp = weapons[weaponNumber].cost.ToString();
         wepName.text = weapons[weaponNumber].weaponName;
         description.text = weapons[weaponNumber].weaponDescription;
         imageDisplay.sprite = weapons[weaponNumber].image;

@@ -21,13 +21,13 @@ public class RandomPlatforms : MonoBehaviour {
         for (int i = 0; i < numPlatforms; i++)
         {
             ranIndex = Random.Range(0, 5);
-            GameObject objPlat = Instantiate(platform, new Vector3(Random.Range(-20, 124), (float)heights[ranIndex], 10), Quaternion.identity) as GameObject;
+            Instantiate(platform, new Vector3(Random.Range(-20, 124), (float)heights[ranIndex], 10), Quaternion.identity);
         }
 
         for (int i = 0; i < numEnemies; i++)
         {
             ranIndex = Random.Range(0, 5);
-            GameObject objEnemy = Instantiate(enemy, new Vector2(Random.Range(-10, 124), (float)heights[ranIndex]), Quaternion.identity) as GameObject;
+            Instantiate(enemy, new Vector2(Random.Range(-10, 124), (float)heights[ranIndex]), Quaternion.identity);
         }
 	}
 }
