@@ -525,7 +525,7 @@ public DecisionTree root;
 			transform.rotation = new Quaternion(0f,180f,0f,0f);
 		} else if (target.transform.position.x >= transform.position.x) {
 			LookRight = true;
-			transform.rotation = new Quaternion (0f, 0f, 0f, 1f);
+			transform.rotation = Quaternion.identity;
 		}
 	}
 
@@ -538,7 +538,7 @@ public DecisionTree root;
 		if (target.transform.position.x <= transform.position.x) {
 			transform.rotation = new Quaternion(0f,180f,0f,0f);
 		} else if (target.transform.position.x >= transform.position.x) {
-			transform.rotation = new Quaternion (0f, 0f, 0f, 1f);
+			transform.rotation = Quaternion.identity;
 		}
 	}
 

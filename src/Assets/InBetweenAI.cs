@@ -33,7 +33,7 @@ public class InBetweenAI : MonoBehaviour {
 			if (target.transform.position.x <= transform.position.x) {
 				transform.rotation = new Quaternion (0f, 180f, 0f, 0f);
 			} else if (target.transform.position.x >= transform.position.x) {
-				transform.rotation = new Quaternion (0f, 0f, 0f, 1f);
+				transform.rotation = Quaternion.identity;
 			}
 			if (Vector3.Distance (transform.position, target.transform.position) < 1) {
 				moveallowed = false;
