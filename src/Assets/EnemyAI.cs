@@ -208,8 +208,7 @@ public DecisionTree root;
 	}
 
 	public int getDamageOutput() {
-		int damage = 20;
-		return damage;
+		return 20;
 	}
 
 	public bool d_isPlayerAttacking() {
