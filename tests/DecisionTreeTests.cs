@@ -20,14 +20,16 @@ public class DecisionTreeTests
     [Theory]
     [InlineData(true, "left")]
     [InlineData(false, "right")]
-    public void ADecisionGoesLeftWhenTrueAndRightWhenFalse(bool answer, string expected)
+    public void ADecisionIsAskedOnceAndGoesLeftWhenTrueAndRightWhenFalse(bool answer, string expected)
     {
         var ran = new System.Collections.Generic.List<string>();
         var node = new DecisionTree();
-        node.setDecision(() => answer);
+        int asked = 0;
+        node.setDecision(() => { asked++; return answer; });
         node.setLeft(Leaf(ran, "left"));
         node.setRight(Leaf(ran, "right"));
         node.search();
         Assert.Equal(new[] { expected }, ran);
+        Assert.Equal(1, asked);
     }
 }

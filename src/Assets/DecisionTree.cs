@@ -60,7 +60,7 @@ public class DecisionTree
 		else if (decision()) {
 			left.search();  
 		}
-		else if(!decision()){
+		else {
 			right.search();   
 		}
 	}
