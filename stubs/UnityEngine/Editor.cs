@@ -25,6 +25,17 @@ namespace UnityEditor
             Write(asset, path);
         }
 
+        // The path while no file holds it, else the first free "NAME 1", "NAME 2", ... beside it.
+        public static string GenerateUniqueAssetPath(string path)
+        {
+            string free = path;
+            for (int i = 1; File.Exists(free); i++)
+            {
+                free = Path.GetDirectoryName(path) + "/" + Path.GetFileNameWithoutExtension(path) + " " + i + Path.GetExtension(path);
+            }
+            return free;
+        }
+
         public static void SaveAssets()
         {
             foreach (KeyValuePair<string, Object> a in assets) Write(a.Value, a.Key);

@@ -9,7 +9,7 @@ public class CreateArmour : MonoBehaviour {
     public static void MakeArmour()
     {
         ArmourStats asset = ScriptableObject.CreateInstance<ArmourStats>();
-        AssetDatabase.CreateAsset(asset, "Assets/NewArmour.asset");
+        AssetDatabase.CreateAsset(asset, AssetDatabase.GenerateUniqueAssetPath("Assets/NewArmour.asset"));
         AssetDatabase.SaveAssets();
         EditorUtility.FocusProjectWindow();
         Selection.activeObject = asset;

@@ -8,7 +8,7 @@ public class CreateBlessing{
     public static void MakeBlessing()
     {
         BlessingObject asset = ScriptableObject.CreateInstance<BlessingObject>();
-        AssetDatabase.CreateAsset(asset, "Assets/NewBlessing.asset");
+        AssetDatabase.CreateAsset(asset, AssetDatabase.GenerateUniqueAssetPath("Assets/NewBlessing.asset"));
         AssetDatabase.SaveAssets();
         EditorUtility.FocusProjectWindow();
         Selection.activeObject = asset;

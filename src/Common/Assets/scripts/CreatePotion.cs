@@ -8,7 +8,7 @@ public class CreatePotion {
     public static void MakePotion()
     {
         PotionObject asset = ScriptableObject.CreateInstance<PotionObject>();
-        AssetDatabase.CreateAsset(asset, "Assets/NewPotion.asset");
+        AssetDatabase.CreateAsset(asset, AssetDatabase.GenerateUniqueAssetPath("Assets/NewPotion.asset"));
         AssetDatabase.SaveAssets();
         EditorUtility.FocusProjectWindow();
         Selection.activeObject = asset;

@@ -9,7 +9,7 @@ public class CreateWeapon
     public static void MakeWeapon()
     {
         WeaponStats asset = ScriptableObject.CreateInstance<WeaponStats>();
-        AssetDatabase.CreateAsset(asset, "Assets/NewWeapon.asset");
+        AssetDatabase.CreateAsset(asset, AssetDatabase.GenerateUniqueAssetPath("Assets/NewWeapon.asset"));
         AssetDatabase.SaveAssets();
         EditorUtility.FocusProjectWindow();
         Selection.activeObject = asset;
