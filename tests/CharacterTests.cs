@@ -52,6 +52,12 @@ public class CharacterTests
     public void LooksCycleAndTintAndCarryIntoTheTown()
     {
         Game.Load("CharacterCreator");
+        Game.Play("click Looks randomAppearance");
+        Color random = Game.Get<SpriteRenderer>("CharacterDisplay/body").color;
+        Game.Play("click Looks setRed 0.25");
+        Assert.Equal(new Color(0.25f, random.g, random.b), Game.Get<SpriteRenderer>("CharacterDisplay/body").color);
+
+        Game.Load("CharacterCreator");
         Game.Play("click Looks nextFace");
         Assert.Equal("face1", Game.Get<SpriteRenderer>("CharacterDisplay/face").sprite.name);
         Game.Play("click Looks nextHead", "click Looks nextHead");

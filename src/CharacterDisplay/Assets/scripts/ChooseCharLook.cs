@@ -75,7 +75,10 @@ public class ChooseCharLook : MonoBehaviour
         curHead = Random.Range(0, 2);
         curFace = Random.Range(0, 7);
         curLegs = Random.Range(0, 9);
-        playerLooks.addColor(Random.Range(0.0f, 1.0f), Random.Range(0.0f, 1.0f), Random.Range(0.0f, 1.0f));
+        red = Random.Range(0.0f, 1.0f);
+        green = Random.Range(0.0f, 1.0f);
+        blue = Random.Range(0.0f, 1.0f);
+        playerLooks.addColor(red, green, blue);
         updateLooks();
     }
 
