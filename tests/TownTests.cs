@@ -13,6 +13,14 @@ public class TownTests
     public void ThePlayerWalksTurnsSwingsAndBlocks()
     {
         Game.Load("Town01");
+        Transform turned = Game.Find("Player").transform;
+        turned.position = new Vector3(0, 0, 0);
+        turned.rotation = Quaternion.Euler(0, 0, -10);
+        Game.Play("wait 150");
+        Assert.Equal(350, turned.rotation.eulerAngles.z, 2);
+        Assert.True(Vector3.Distance(Position("Player") + new Vector3(0, .08f, -10), Position("Main Camera")) < 0.01f);
+        turned.rotation = Quaternion.identity;
+
         float x = Position("Player").x, y = Position("Player").y;
         Game.Play("press D", "wait 10", "release D");
         Assert.True(Position("Player").x > x);

@@ -8,8 +8,11 @@ public class TravelTests
     public void ThePlayerRunsJumpsFromTheGroundAndMeetsAnEnemy()
     {
         Game.Load("InBetween");
+        Game.Find("Player").transform.rotation = Quaternion.Euler(0, 0, -10);
         Game.Play("wait 150");
         Assert.True(Vector3.Distance(new Vector3(0, 0.3f, -10), Game.Find("Main Camera").transform.position) < 0.01f);
+        Assert.Equal(350, Game.Find("Player").transform.rotation.eulerAngles.z, 2);
+        Game.Find("Player").transform.rotation = Quaternion.identity;
         int platforms = Engine.Objects.Count(o => o.name == "platform") - 1, enemies = Engine.Objects.Count(o => o.name == "Enemy") - 1;
         Assert.InRange(platforms, 30, 199);
         Assert.InRange(enemies, 10, 29);

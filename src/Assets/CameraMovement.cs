@@ -18,7 +18,7 @@ public class CameraMovement : MonoBehaviour
 
         if (follow)
         {
-            transform.position = Vector3.Lerp(transform.position, follow.position, .1f) + new Vector3(0, .08f, -10);
+            transform.position = Vector3.Lerp(transform.position, follow.position + new Vector3(0, .08f, -10), .1f);
         }   
     }
 }

@@ -51,6 +51,10 @@ public class InBetween : MonoBehaviour {
 
 	void RotatePlayerZaxis(float horizonal) {
 		Vector3 currentRotation = gameObject.transform.rotation.eulerAngles;
+		// eulerAngles run 0 to 360: a tilt past 180 is a negative one
+		if (currentRotation.z > 180) {
+			currentRotation.z -= 360;
+		}
 		Vector3 boundCheck = transform.localPosition;
 		if (boundCheck.x < -4 || boundCheck.x > 5) {
 			transform.localRotation = Quaternion.Euler (0, 0, 0);

@@ -93,6 +93,11 @@ public class PlayerMovement : MonoBehaviour {
     void RotatePlayerZaxis(float horizonal)
     {
         Vector3 rotation = gameObject.transform.rotation.eulerAngles;
+        // eulerAngles run 0 to 360: a tilt past 180 is a negative one
+        if (rotation.z > 180)
+        {
+            rotation.z -= 360;
+        }
         Vector3 positon = transform.localPosition;
         if (positon.x < -4 || positon.x > 5) 
         {
