@@ -20,6 +20,14 @@ public class ArenaTests
     {
         Game.Load("arena");
         Place(-3, 8);
+        Transform turned = Game.Find("Player").transform;
+        turned.rotation = Quaternion.Euler(0, 0, -10);
+        Game.Play("wait 1");
+        Assert.Equal(350, turned.rotation.eulerAngles.z, 2);
+        turned.rotation = Quaternion.Euler(0, 0, -100);
+        Game.Play("wait 1");
+        Assert.Equal(0, turned.rotation.eulerAngles.z, 2);
+
         Rigidbody2D body = Game.Get<Rigidbody2D>("Player");
         Game.Play("press D", "wait 5");
         Assert.Equal(4, body.velocity.x);
@@ -28,6 +36,10 @@ public class ArenaTests
         Game.Play("release A", "wait 30");
 
         Game.Play("press Space");
+        Assert.True(ArenaCombatControl.attack);
+        Game.Play("release Space", "press Space");
+        Assert.False(ArenaCombatControl.attack);
+        Game.Play("release Space", "wait 50", "press Space");
         Assert.True(ArenaCombatControl.attack);
         Game.Play("release Space", "press K");
         Assert.True(ArenaCombatControl.kick);
@@ -65,14 +77,23 @@ public class ArenaTests
         Assert.NotNull(banana);
         float x = banana.transform.position.x, spin = banana.transform.rotation.eulerAngles.z;
         Game.Play("wait 10");
-        Assert.Equal(1, System.Math.Abs(banana.transform.position.x - x), 3);
+        float flight = banana.transform.position.x - x;
+        Assert.Equal(1, System.Math.Abs(flight), 3);
         Assert.NotEqual(spin, banana.transform.rotation.eulerAngles.z);
+        Game.Find("Player").transform.position = Game.Find("Enemy").transform.position + new Vector3(-4 * flight, 0, 0);
+        x = banana.transform.position.x;
+        Game.Play("wait 10");
+        Assert.Equal(flight < 0, EnemyAI.LookRight);
+        Assert.Equal(x + flight, banana.transform.position.x, 3);
         Game.Play("enter banana Floor");
         Assert.Null(GameObject.Find("banana"));
 
         Place(-3, 3);
         Game.Play("wait 10");
         Assert.True(Distance() < 6);
+        Place(-3, -1.8f);
+        Assert.True(Game.Get<EnemyAI>("Enemy").d_inAttackRange());
+        Assert.Equal(0f, Game.Animated("Enemy", "speed"));
         Place(-3, -2.5f);
         Game.Play("wait 10");
         Assert.True(Distance() > 0.5f);
@@ -117,7 +138,10 @@ public class ArenaTests
         float health = enemy.enemyHealth;
         Game.Play("enter Enemy Player/weapon", "exit Enemy Player/weapon");
         WeaponStats weapon = Game.Get<PlayerStats>("Player").getWeapon();
-        Assert.InRange(health - enemy.enemyHealth, weapon.damageMin + PlayerStats.strength, weapon.damageMax - 1 + PlayerStats.strength);
+        Assert.InRange(health - enemy.enemyHealth, weapon.damageMin + PlayerStats.strength, weapon.damageMax + PlayerStats.strength);
+        int most = 0;
+        for (int i = 0; i < 50; i++) most = System.Math.Max(most, Game.Get<PlayerStats>("Player").getDamageOutput());
+        Assert.Equal(weapon.damageMax + PlayerStats.strength, most);
         health = enemy.enemyHealth;
         Game.Play("enter Enemy Player/kick", "exit Enemy Player/kick");
         Assert.Equal(health, enemy.enemyHealth);

@@ -184,6 +184,7 @@ public class ArenaCombatControl : MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.Space) && attackSpeedCooldown <= 0)
         {
+            attackSpeedCooldown = 1;
             attack = true;
             myAnimator.SetBool("attack", true);
         }
@@ -325,6 +326,11 @@ public class ArenaCombatControl : MonoBehaviour
     {
 
         Vector3 current = gameObject.transform.rotation.eulerAngles;
+        // eulerAngles run 0 to 360: a tilt past 180 is a negative one
+        if (current.z > 180)
+        {
+            current.z -= 360;
+        }
         Vector3 CurPos = transform.localPosition;
 
         if (CurPos.x < -4 || CurPos.x > 5)

@@ -6,10 +6,18 @@ public class BananaMovement : MonoBehaviour
 
     private int BulletHealth = 1;
 
+    // the way the enemy faced when it threw the banana
+    private bool throwRight;
+
+    void Start()
+    {
+        throwRight = EnemyAI.LookRight;
+    }
+
     // Update is called once per frame
     void Update()
     {
-        if (EnemyAI.LookRight)
+        if (throwRight)
         {
             float spin = 360f * Time.deltaTime;
             float angle = transform.localRotation.eulerAngles.z;

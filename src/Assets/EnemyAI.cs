@@ -237,7 +237,7 @@ public DecisionTree root;
 		isEnemyPushing = false;
 		if(Vector3.Distance(transform.position, target.position) < 1.5 && Vector3.Distance(transform.position, target.position) > 1)
 		{
-			myAnimator.SetBool("speed", false);
+			myAnimator.SetFloat("speed", 0);
 			return true;
 		}
 
@@ -251,7 +251,7 @@ public DecisionTree root;
 	public bool d_isPlayerTooClose(){
 		if(Vector3.Distance(transform.position, target.position) < 1)
 		{
-			myAnimator.SetBool("speed", true);
+			myAnimator.SetFloat("speed", 1);
 			return false;}
 		return true;
 	}

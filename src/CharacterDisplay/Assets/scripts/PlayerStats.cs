@@ -89,7 +89,7 @@ public class PlayerStats : MonoBehaviour
     //calucating damage output
     public int getDamageOutput()
     {
-        int damage = Random.Range(currentWeapon.damageMin, currentWeapon.damageMax);
+        int damage = Random.Range(currentWeapon.damageMin, currentWeapon.damageMax + 1);
         damage += strength;
         return damage;
     }
