@@ -11,8 +11,8 @@ public class EditorTests
         for (int i = 0; i < items.GetLength(0); i++)
         {
             string path = "Assets/New" + items[i, 0] + ".asset", next = "Assets/New" + items[i, 0] + " 1.asset";
-            File.Delete(path);
-            File.Delete(next);
+            if (File.Exists(path)) File.Delete(path);
+            if (File.Exists(next)) File.Delete(next);
             Game.Play("menu Assets/Create/New " + items[i, 0]);
             string asset = File.ReadAllText(path);
             Assert.StartsWith(items[i, 1] + ":", asset);
